@@ -5,7 +5,6 @@ using IS.DaldeNia.DAL.Attraction;
 using IS.DaldeNia.Platform.BLL;
 using IS.DaldeNia.Platform.BLL.CreateItemStrategy.CreateParamTypes.Interface;
 using IS.DaldeNia.Platform.BLL.DAL.DAO;
-using IS.DaldeNia.Platform.BLL.GetItemStrategy.Interface;
 using IS.DaldeNia.Platform.BLL.Param;
 using IS.DaldeNia.Platform.Core;
 using IS.DaldeNia.Platform.Core.Data;

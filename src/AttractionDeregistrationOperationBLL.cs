@@ -1,5 +1,4 @@
 using IS.DaldeNia.Core.Data;
-using IS.DaldeNia.Core.Data.AttractionReferenceDelegates;
 using IS.DaldeNia.Core.Data.Consts;
 using IS.DaldeNia.DAL.Attraction;
 using IS.DaldeNia.DAL.EPGU;
@@ -8,7 +7,6 @@ using IS.DaldeNia.Platform.BLL.Interface;
 using IS.DaldeNia.Platform.BLL.Param;
 using IS.DaldeNia.Platform.Core.Data;
 using IS.DaldeNia.Platform.DAL.Common;
-using IS.DaldeNia.Platform.DAL.Data.Infrastructure.ParamQuery;
 using System.Collections.Generic;
 
 namespace IS.DaldeNia.BLL.Attraction

@@ -4,7 +4,6 @@ using IS.DaldeNia.Platform.BLL.Common;
 
 using IS.DaldeNia.Platform.Core.Data;
 using IS.DaldeNia.Platform.BLL.Param;
-using IS.DaldeNia.Platform.BLL.Validate.Interface;
 using IS.DaldeNia.Platform.BLL.DAL.DAO;
 using IS.DaldeNia.Platform.DAL.Common;
 

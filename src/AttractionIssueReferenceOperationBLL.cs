@@ -4,7 +4,6 @@ using IS.DaldeNia.Core.Data.Consts;
 using IS.DaldeNia.DAL.Attraction;
 using IS.DaldeNia.Platform.BLL;
 using IS.DaldeNia.Platform.BLL.Common;
-using IS.DaldeNia.Platform.BLL.CRUD;
 using IS.DaldeNia.Platform.BLL.Interface;
 using IS.DaldeNia.Platform.BLL.Param;
 using IS.DaldeNia.Platform.Core.Data;

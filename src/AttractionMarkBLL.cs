@@ -1,12 +1,9 @@
-using IS.DaldeNia.Core.Data.AttractionReferenceDelegates;
 using IS.DaldeNia.Core.Data.Consts;
 using IS.DaldeNia.DAL.Attraction;
 using IS.DaldeNia.Platform.BLL;
 using IS.DaldeNia.Platform.BLL.Common;
-using IS.DaldeNia.Platform.BLL.CRUD;
 using IS.DaldeNia.Platform.BLL.Interface;
 using IS.DaldeNia.Platform.BLL.Param;
-using IS.DaldeNia.Platform.BLL.Work;
 using IS.DaldeNia.Platform.Core.Data;
 using IS.DaldeNia.Platform.DAL.Common;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using IS.DaldeNia.BLL.Attraction.Validate;
-using IS.DaldeNia.Core.Data.Consts.Constants;
-using IS.DaldeNia.Core.Data.Validate;
 using IS.DaldeNia.DAL.Attraction;
 using IS.DaldeNia.DAL.EPGU;
 using IS.DaldeNia.Platform.BLL;
@@ -11,7 +9,6 @@ using IS.DaldeNia.Platform.BLL.Param;
 using IS.DaldeNia.Platform.BLL.DAL.DAO;
 using IS.DaldeNia.Platform.BLL.Infrastructure.Enum;
 using IS.DaldeNia.Platform.BLL.Validate;
-using IS.DaldeNia.Platform.BLL.Validate.Interface;
 using IS.DaldeNia.Platform.DAL.Common;
 
 namespace IS.DaldeNia.BLL.Attraction

@@ -3,9 +3,7 @@ using System.Linq;
 using IS.DaldeNia.Core.Data;
 using IS.DaldeNia.Platform.BLL.Common;
 
-using IS.DaldeNia.Core.Data.Consts.Constants;
 using IS.DaldeNia.Platform.BLL.Param;
-using IS.DaldeNia.Platform.BLL.Validate.Interface;
 using IS.DaldeNia.Platform.DAL.Common;
 
 namespace IS.DaldeNia.BLL.Attraction

@@ -6,7 +6,6 @@ using IS.DaldeNia.Platform.Core.Data;
 using IS.DaldeNia.Platform.BLL.Param;
 using IS.DaldeNia.Platform.Core.Data.Enum;
 using IS.DaldeNia.Platform.DAL.Common;
-using IS.DaldeNia.Core.Data.Consts.Constants;
 using IS.DaldeNia.DAL.Attraction;
 using IS.DaldeNia.Platform.BLL.DAL.DAO;
 using IS.DaldeNia.Platform.BLL.Infrastructure.Enum;

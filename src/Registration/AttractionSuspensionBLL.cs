@@ -3,7 +3,6 @@ using IS.DaldeNia.Core.Data;
 using IS.DaldeNia.Platform.BLL.Common;
 
 using IS.DaldeNia.Platform.Core.Data;
-using IS.DaldeNia.Core.Data.Consts.Constants;
 using IS.DaldeNia.Platform.Core.Data.Enum;
 using IS.DaldeNia.Platform.BLL.Infrastructure;
 using IS.DaldeNia.Platform.BLL.Infrastructure.Enum;

@@ -1,5 +1,4 @@
 using IS.DaldeNia.Core.Data;
-using IS.DaldeNia.Core.Data.Settings;
 using IS.DaldeNia.Platform.BLL.Interface;
 using IS.DaldeNia.Platform.BLL.Validate;
 using IS.DaldeNia.Platform.Core.Data;

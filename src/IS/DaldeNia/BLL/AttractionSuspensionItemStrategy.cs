@@ -4,7 +4,6 @@ using IS.DaldeNia.Platform.BLL.CreateItemStrategy;
 using IS.DaldeNia.Platform.BLL.CreateItemStrategy.CreateParamTypes.Interface;
 using IS.DaldeNia.Platform.BLL.CreateItemStrategy.Strategies;
 using IS.DaldeNia.Platform.DAL.Common;
-using IS.DaldeNia.Platform.DAL.Data.Infrastructure.ParamQuery;
 using IS.DaldeNia.Core.Data;
 
 namespace IS.DaldeNia.BLL

@@ -1,0 +1,11 @@
+using IS.DaldeNia.Platform.Core.Data;
+
+namespace IS.DaldeNia.Core.Data
+{
+    /// <summary>
+    /// Результат ТО.
+    /// </summary>
+    public class AttractionCheckupResult : Entity
+    {
+    }
+}

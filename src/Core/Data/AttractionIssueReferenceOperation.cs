@@ -1,0 +1,9 @@
+namespace IS.DaldeNia.Core.Data
+{
+    /// <summary>
+    /// Операция выдачи справки.
+    /// </summary>
+    public class AttractionIssueReferenceOperation : Operation
+    {
+    }
+}

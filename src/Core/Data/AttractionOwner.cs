@@ -1,0 +1,9 @@
+namespace IS.DaldeNia.Core.Data
+{
+    /// <summary>
+    /// Владелец аттракциона.
+    /// </summary>
+    public class AttractionOwner : ReferenceItem
+    {
+    }
+}

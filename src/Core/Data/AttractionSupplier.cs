@@ -1,0 +1,9 @@
+namespace IS.DaldeNia.Core.Data
+{
+    /// <summary>
+    /// Поставщик аттракциона.
+    /// </summary>
+    public class AttractionSupplier : ReferenceItem
+    {
+    }
+}

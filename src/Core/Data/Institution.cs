@@ -1,0 +1,9 @@
+namespace IS.DaldeNia.Core.Data
+{
+    /// <summary>
+    /// Учреждение.
+    /// </summary>
+    public class Institution : ReferenceItem
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace IS.DaldeNia.Core.Data
+{
+    /// <summary>
+    /// Квалификация.
+    /// </summary>
+    public class Qualification : ReferenceItem
+    {
+    }
+}

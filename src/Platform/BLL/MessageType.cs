@@ -1,0 +1,10 @@
+namespace IS.DaldeNia.Platform.BLL
+{
+    /// <summary>
+    /// Вид сообщения.
+    /// </summary>
+    public enum MessageType
+    {
+        Error
+    }
+}

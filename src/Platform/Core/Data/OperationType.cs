@@ -1,0 +1,9 @@
+namespace IS.DaldeNia.Platform.Core.Data
+{
+    /// <summary>
+    /// Тип операции.
+    /// </summary>
+    public class OperationType : Entity
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace IS.DaldeNia.Platform.Core.Data
+{
+    /// <summary>
+    /// Права пользователя: инспектор, под которым он работает.
+    /// </summary>
+    public class UserRights
+    {
+        public Inspector Inspector { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace IS.DaldeNia.Platform.DAL.Common
+{
+    /// <summary>
+    /// Доступ к настройкам региона.
+    /// </summary>
+    public interface IGetOption
+    {
+        bool GetOptionBoolean(long id);
+    }
+}
