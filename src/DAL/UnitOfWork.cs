@@ -33,7 +33,10 @@ namespace IS.DaldeNia.DAL
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
-            foreach (Type type in typeof(Entity).Assembly.GetTypes().Where(x => x.IsSubclassOf(typeof(Entity)) && !x.IsAbstract))
+            // Базовые типы записей регистрируются раньше наследников, чтобы операции легли в одну иерархию.
+            foreach (Type type in typeof(Entity).Assembly.GetTypes()
+                .Where(x => x.IsSubclassOf(typeof(Entity)) && !x.IsAbstract)
+                .OrderBy(x => x.BaseType != typeof(Entity)))
             {
                 modelBuilder.Entity(type);
             }
