@@ -52,7 +52,6 @@ namespace IS.DaldeNia.BLL.Attraction.Tests
         public void SaveReadsTypeOfPaidActionForReissueGrzRule()
         {
             db.Add(new PaidActionType { Id = 5, ActionType_Id = ActionTypeConsts.ReIssueAttractionGrz });
-            db.Add(new OperationType { Id = PlatformOperationTypeConsts.AttractionChangeOperation });
             AttractionOperation item = Complete();
             item.PaidAction.Add(new PaidAction { PaidActionType_Id = 5 });
             using (UnitOfWork uow = db.Open())
@@ -166,10 +165,6 @@ namespace IS.DaldeNia.BLL.Attraction.Tests
         private Core.Data.Attraction AddHistory()
         {
             Core.Data.Attraction attraction = db.Add(new Core.Data.Attraction());
-            foreach (long type in new[] { 1, PlatformOperationTypeConsts.AttractionChangeOperation, PlatformOperationTypeConsts.AttractionDeregistrationOperation, PlatformOperationTypeConsts.IssueCertificateActionsOnAttraction })
-            {
-                db.Add(new OperationType { Id = type });
-            }
             db.Add(new AttractionOperation { Attraction = attraction, OperationType_Id = 2, OperationDate = new DateTime(2024, 3, 1), AttractionSvr = "СВР-2", CustomSvrSerieNumber = "С-2" });
             db.Add(new AttractionOperation { Attraction = attraction, OperationType_Id = 1, OperationDate = new DateTime(2024, 1, 1), CustomSvrSerieNumber = "С-1" });
             db.Add(new AttractionOperation { Attraction = attraction, OperationType_Id = 2, OperationDate = new DateTime(2024, 4, 1) });

@@ -9,7 +9,7 @@ using IS.DaldeNia.Platform.Core.Data.Infrastructure.ParamQuery;
 namespace IS.DaldeNia.BLL.Attraction.Tests
 {
     /// <summary>
-    /// База SQLite во временном файле с инспектором главной инспекции и инспектором другой.
+    /// База SQLite во временном файле с типами операций, инспектором главной инспекции и инспектором другой.
     /// </summary>
     public sealed class TestDb : IDisposable
     {
@@ -18,6 +18,10 @@ namespace IS.DaldeNia.BLL.Attraction.Tests
         public TestDb()
         {
             Uow = Open();
+            foreach (long type in new long[] { 1, 2, 3, 4, 94 })
+            {
+                Add(new OperationType { Id = type });
+            }
             Main = AddUser(0, 100);
             Other = AddUser(7, 200);
         }
