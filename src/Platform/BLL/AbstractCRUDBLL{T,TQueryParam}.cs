@@ -57,7 +57,7 @@ namespace IS.DaldeNia.Platform.BLL
 
         /// <summary>
         /// Готовит запись стратегией вида сохранения, проверяет права и запись и сохраняет UnitOfWork.
-        /// При отказе ничего не сохраняется.
+        /// При отказе ничего не сохраняется, а изменения UnitOfWork отменяются.
         /// </summary>
         public ResultSave SaveWithPrepareItem(T item, ExecuteType executeType, BaseQueryParam queryParam, BaseParamValidate baseParamValidate)
         {
@@ -88,6 +88,11 @@ namespace IS.DaldeNia.Platform.BLL
                 {
                     resultSave.SetError(validateResult.Message);
                 }
+            }
+
+            if (!resultSave.IsSuccess)
+            {
+                uow.RejectChanges();
             }
             return resultSave;
         }
