@@ -64,7 +64,7 @@ namespace IS.DaldeNia.Platform.BLL
             ResultSave resultSave = new ResultSave();
             PrepareItemResult<T> prepareItemResult = GetItemStrategyFactory().GetStrategy(executeType).PrepareItem(item);
             if (prepareItemResult.IsSuccessPrepare &&
-                !checkRightItem.CheckInspectorateCRUDRights(CurrentUserInspector, prepareItemResult.Item, out long? itemInspectorate_Id))
+                !checkRightItem.CheckInspectorateCRUDRights(CurrentUserInspector, prepareItemResult.Item, out _))
             {
                 resultSave.SetError(checkRightItem.GetErrorMessage());
             }
