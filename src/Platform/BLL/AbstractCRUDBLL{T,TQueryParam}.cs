@@ -56,7 +56,8 @@ namespace IS.DaldeNia.Platform.BLL
         }
 
         /// <summary>
-        /// Готовит запись стратегией вида сохранения, проверяет права и запись и сохраняет UnitOfWork.
+        /// Готовит запись стратегией вида сохранения, проверяет права (при добавлении, изменении и удалении)
+        /// и запись и сохраняет UnitOfWork; удалению не найденной записи отказывает DeleteSaveContext.
         /// При отказе ничего не сохраняется, а изменения UnitOfWork отменяются.
         /// </summary>
         public ResultSave SaveWithPrepareItem(T item, ExecuteType executeType, BaseQueryParam queryParam, BaseParamValidate baseParamValidate)
@@ -71,10 +72,6 @@ namespace IS.DaldeNia.Platform.BLL
             else if (executeType == ExecuteType.Delete)
             {
                 DeleteSaveContext(prepareItemResult, baseParamValidate, resultSave);
-            }
-            else if (!prepareItemResult.IsSuccessPrepare)
-            {
-                resultSave.SetError(prepareItemResult.Message);
             }
             else
             {
