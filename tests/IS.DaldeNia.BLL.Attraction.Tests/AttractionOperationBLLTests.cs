@@ -57,12 +57,13 @@ namespace IS.DaldeNia.BLL.Attraction.Tests
             using (UnitOfWork uow = db.Open())
             {
                 AttractionOperationBLL other = new AttractionOperationBLL(db.Main, uow, new RegionOptionDAO(uow));
+                Assert.True(other.SaveWithPrepareItem(Complete(), ExecuteType.Add, TestDb.Query, new AttractionOperationParamValidate()).IsSuccess);
                 Assert.Equal("Не заполнено поле \"Повторная выдача ГРЗ \", необходимо ввести данные либо отменить оплату.",
                     other.SaveWithPrepareItem(item, ExecuteType.Add, TestDb.Query, new AttractionOperationParamValidate()).Message);
                 item.ReissueGRZ = "ГРЗ-2";
                 Assert.True(other.SaveWithPrepareItem(item, ExecuteType.Add, TestDb.Query, new AttractionOperationParamValidate()).IsSuccess);
             }
-            Assert.Equal(5, db.Uow.Set<AttractionOperation>().Select(x => x.PaidAction.Single().PaidActionType_Id).Single());
+            Assert.Equal(5, db.Uow.Set<AttractionOperation>().Where(x => x.Id == item.Id).Select(x => x.PaidAction.Single().PaidActionType_Id).Single());
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
@@ -11,21 +12,20 @@ namespace IS.DaldeNia.Platform.DAL.Common
     {
         /// <summary>
         /// Отменяет несохранённые изменения: добавленные записи перестают отслеживаться, изменённые и удалённые
-        /// возвращаются к прочитанным значениям.
+        /// возвращаются к прочитанным значениям. Clear снимает записи без правки их навигаций, поэтому записи
+        /// вызывающего и всё, что они держат, остаются как были.
         /// </summary>
         public void RejectChanges()
         {
-            foreach (EntityEntry entry in ChangeTracker.Entries().Where(x => x.State != EntityState.Unchanged).ToList())
+            List<EntityEntry> kept = ChangeTracker.Entries().Where(x => x.State != EntityState.Added).ToList();
+            foreach (EntityEntry entry in kept)
             {
-                if (entry.State == EntityState.Added)
-                {
-                    entry.State = EntityState.Detached;
-                }
-                else
-                {
-                    entry.CurrentValues.SetValues(entry.OriginalValues);
-                    entry.State = EntityState.Unchanged;
-                }
+                entry.CurrentValues.SetValues(entry.OriginalValues);
+            }
+            ChangeTracker.Clear();
+            foreach (EntityEntry entry in kept)
+            {
+                Entry(entry.Entity).State = EntityState.Unchanged;
             }
         }
     }
