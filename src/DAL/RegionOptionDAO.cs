@@ -1,10 +1,11 @@
+using System.Linq;
 using IS.DaldeNia.Platform.Core.Data;
 using IS.DaldeNia.Platform.DAL.Common;
 
 namespace IS.DaldeNia.DAL
 {
     /// <summary>
-    /// Настройки региона; отсутствующая настройка читается как false.
+    /// Настройки региона; значение читается из базы при каждом вызове, отсутствующая настройка читается как false.
     /// </summary>
     public class RegionOptionDAO : AbstractDAO<RegionOption>, IGetOption
     {
@@ -14,7 +15,7 @@ namespace IS.DaldeNia.DAL
 
         public bool GetOptionBoolean(long id)
         {
-            return GetById(id)?.Value == true;
+            return uow.Set<RegionOption>().Any(x => x.Id == id && x.Value);
         }
     }
 }

@@ -87,12 +87,17 @@ namespace IS.DaldeNia.BLL.Attraction.Tests
         {
             AttractionMarkBLL bll = new AttractionMarkBLL(db.Main, db.Uow, new BaseValidateRightItem(), new RegionOptionDAO(db.Uow));
             AttractionMark item = new AttractionMark { DocumentNumber = " ", AttractionRiskGroup = new AttractionRiskGroup() };
+            db.Add(new RegionOption { Id = 331 });
             Assert.Equal("Номер документа-основания" + NL + "Группа опасности", bll.IsValidate(item, TestDb.Validate).Message);
             item.DocumentNumber = "Д-1";
             item.AttractionRiskGroup = db.Add(new AttractionRiskGroup());
             Assert.True(bll.IsValidate(item, TestDb.Validate).IsValidate);
 
-            db.Add(new RegionOption { Id = 331, Value = true });
+            using (UnitOfWork uow = db.Open())
+            {
+                uow.Find<RegionOption>(331L).Value = true;
+                uow.SaveChanges();
+            }
             Assert.True(bll.IsValidate(new AttractionMark(), TestDb.Validate).IsValidate);
         }
 
