@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using IS.DaldeNia.Core.Data;
 using IS.DaldeNia.Core.Data.Consts;
+using IS.DaldeNia.DAL;
 using IS.DaldeNia.DAL.Attraction;
 using IS.DaldeNia.Platform.BLL;
 using IS.DaldeNia.Platform.BLL.Common;
@@ -21,6 +22,7 @@ namespace IS.DaldeNia.BLL.Attraction
         public AttractionOperationBLL(List<UserRights> userRights, UnitOfWorkBase uow)
             : base(userRights, uow)
         {
+            regionOptionDAO = new RegionOptionDAO(uow);
             paidActionTypeDAO = new PaidActionTypeDAO(uow);
         }
 
@@ -46,11 +48,12 @@ namespace IS.DaldeNia.BLL.Attraction
 
         public override ValidateResult IsValidate(AttractionOperation item, BaseParamValidate attractionOperationParamValidate)
         {
-            // Paid actions that carry a type id but no loaded type are refreshed first, because
-            // the reissue check below reads PaidActionType.ActionType_Id.
+            // Paid actions that carry a type id but no loaded type take it from the loaded types,
+            // because the reissue check below reads PaidActionType.ActionType_Id.
+            List<PaidActionType> paidActionTypes = new List<PaidActionType>();
             if (item.PaidAction.Any(x => x.PaidActionType_Id.HasValue && x.PaidActionType == null))
             {
-                paidActionTypeDAO.ReturnPaidActionTypes();
+                paidActionTypes = paidActionTypeDAO.ReturnPaidActionTypes();
             }
 
             ValidateResult result = base.IsValidate(item, attractionOperationParamValidate);
@@ -132,7 +135,8 @@ namespace IS.DaldeNia.BLL.Attraction
                 result.AddError("Поля \"ГРЗ\" и \"Повторная выдача ГРЗ \" не могут быть указаны одновременно!", MessageType.Error);
             }
 
-            if (item.PaidAction.Any(x => x.PaidActionType.ActionType_Id == ActionTypeConsts.ReIssueAttractionGrz) &&
+            if (item.PaidAction.Select(x => x.PaidActionType ?? paidActionTypes.FirstOrDefault(t => t.Id == x.PaidActionType_Id))
+                    .Any(x => x != null && x.ActionType_Id == ActionTypeConsts.ReIssueAttractionGrz) &&
                 string.IsNullOrWhiteSpace(item.ReissueGRZ))
             {
                 result.AddError("Не заполнено поле \"Повторная выдача ГРЗ \", необходимо ввести данные либо отменить оплату.", MessageType.Error);
@@ -201,7 +205,7 @@ namespace IS.DaldeNia.BLL.Attraction
             string mess = "";
             if(!success) {
                 mess = "должна быть числом и ";
-            } else if(Math.Abs(System.Convert.ToDouble(coord.Replace('.', ','))) > MAX_COORD_VALUE) {
+            } else if(Math.Abs(temp) > MAX_COORD_VALUE) {
                 mess = string.Format("может принимать значение от -{0} до {0} и ", MAX_COORD_VALUE);
             }
             string message;

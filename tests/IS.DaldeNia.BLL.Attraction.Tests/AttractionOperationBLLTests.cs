@@ -52,14 +52,18 @@ namespace IS.DaldeNia.BLL.Attraction.Tests
         public void SaveReadsTypeOfPaidActionForReissueGrzRule()
         {
             db.Add(new PaidActionType { Id = 5, ActionType_Id = ActionTypeConsts.ReIssueAttractionGrz });
+            string reissue = "Не заполнено поле \"Повторная выдача ГРЗ \", необходимо ввести данные либо отменить оплату.";
+            AttractionOperation direct = Complete();
+            direct.PaidAction.Add(new PaidAction());
+            direct.PaidAction.Add(new PaidAction { PaidActionType_Id = 5 });
+            Assert.Equal(reissue, Message(direct));
             AttractionOperation item = Complete();
             item.PaidAction.Add(new PaidAction { PaidActionType_Id = 5 });
             using (UnitOfWork uow = db.Open())
             {
                 AttractionOperationBLL other = new AttractionOperationBLL(db.Main, uow, new RegionOptionDAO(uow));
                 Assert.True(other.SaveWithPrepareItem(Complete(), ExecuteType.Add, TestDb.Query, new AttractionOperationParamValidate()).IsSuccess);
-                Assert.Equal("Не заполнено поле \"Повторная выдача ГРЗ \", необходимо ввести данные либо отменить оплату.",
-                    other.SaveWithPrepareItem(item, ExecuteType.Add, TestDb.Query, new AttractionOperationParamValidate()).Message);
+                Assert.Equal(reissue, other.SaveWithPrepareItem(item, ExecuteType.Add, TestDb.Query, new AttractionOperationParamValidate()).Message);
                 item.ReissueGRZ = "ГРЗ-2";
                 Assert.True(other.SaveWithPrepareItem(item, ExecuteType.Add, TestDb.Query, new AttractionOperationParamValidate()).IsSuccess);
             }
@@ -82,6 +86,7 @@ namespace IS.DaldeNia.BLL.Attraction.Tests
             Option(253, true);
             Option(321, true);
             Assert.Equal("Не заполнены следующие поля: Cтепень потенциального биомеханического риска, СВР АТ, ГРЗ, Серия и номер СВР.", Message(item, true));
+            Assert.Equal(Message(item, true), new AttractionOperationBLL(db.Main, db.Uow).IsValidate(item, new AttractionOperationParamValidate { IsCustomSvrActive = true }).Message);
 
             item.PotentialBiomechanicalRisk_Id = 1;
             item.CustomSvrSerieNumber = "С-1";
